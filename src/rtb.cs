@@ -28,6 +28,8 @@ namespace TexSlider {
 				}
 			} while (match_point != -1);
 			rb.SelectionStart = start_point;
+			// Setting SelectionStart keeps the last match's length selected; drop it to a bare caret.
+			rb.SelectionLength = 0;
 			// New text typed at the restored caret comes out black, not in the highlight colour.
 			rb.SelectionColor = Color.Black;
 		}
