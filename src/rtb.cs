@@ -84,7 +84,10 @@ namespace TexSlider {
 		/// an error message added for MsgBoxing. Probably over-kill really.
 		/// </summary>
 		public static void addBeforeBegin(RichTextBox rb, string str) {
+			int start_point = rb.SelectionStart;
 			int match_point = rb.Find(@"\begin{document}");
+			// Find selects the match; put the caret back so that addAtPos saves and restores it.
+			rb.SelectionStart = start_point;
 			if (match_point == -1) {
 				MessageBox.Show("Unable to add; perhaps you'll need to setup the document?");
 				return;
@@ -103,8 +106,9 @@ namespace TexSlider {
 			// The insertion position defaults to the current insertion point.
 			int insert_point = rb.SelectionStart;
 			int match_length = string_to_find.Length;
-			int match_point = rb.Find(string_to_find, 0, RichTextBoxFinds.WholeWord);
+			// Saved before Find, which selects each match.
 			int start_point = rb.SelectionStart;
+			int match_point = rb.Find(string_to_find, 0, RichTextBoxFinds.WholeWord);
 
 			// Each pass records the end of the current match, so insert_point ends just past the
 			// last one. With matches of "x" at 3 and 10, it ends at 11.
